@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 // General Information about an assembly is controlled through the following
@@ -7,6 +8,7 @@ using System.Runtime.InteropServices;
 // associated with an assembly.
 
 [assembly: ComVisible(false)]
+[assembly: InternalsVisibleTo("Obsalin.Tests")]
 
 // The following GUID is for the ID of the typelib if this project is exposed to COM
 [assembly: Guid("7a441679-eb5b-402c-b4f6-c74927155c66")]
