@@ -68,7 +68,7 @@ namespace Obsalin
                 AddBarValue();
                 await Task.Delay(random.Next(Session.Cfg.IntervalDetailMin, Session.Cfg.IntervalDetailMax + 1) * 1000);
             }
-            SetStopped();
+            if (Session.IsProcessing) SetStopped();
         }
 
         // Check and set ready
