@@ -21,7 +21,7 @@ namespace Obsalin
         {
             PhoneFormat = SERT("➋➷➾➶➳➾➱➻⟿⟷⟴⟩⟩⟶", 281815007);
             FilterPhoneInitial = SERT("", 859954299);
-            IsSaveOnlyHasPhone = 0 != 0;
+            IsSaveOnlyHasPhone = false;
             IntervalListMin = 1;
             IntervalListMax = 5;
             IntervalNextPageMin = 1;
