@@ -109,8 +109,7 @@ namespace Obsalin
         {
             if (string.IsNullOrEmpty(Session.Cfg.FilterUrls)) return;
 
-            string[] tmps = Session.Cfg.FilterUrls.Split('ĸ');
-            Browser.InitFilterUrl(tmps, CoreWebView2WebResourceContext.All);
+            Browser.InitFilterUrl(Session.Cfg.FilterUrls.Split('ĸ'), CoreWebView2WebResourceContext.All);
         }
 
         /// <summary>
